@@ -281,6 +281,7 @@ namespace BUSDOWN
                         MessageBox.Show("다음과 같은 에러가 발생했습니다.\r\n\r\n" + ex.Message + "\r\n", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         DownloadCompleteSafe d2 = new DownloadCompleteSafe(DownloadComplete);
                         this.Invoke(d2, true);
+                        cancelled1 = true;
                         ProjectData.ClearProjectError();
                         return;
                     }
