@@ -901,14 +901,14 @@ namespace BUSDOWN
 
         private void NotifyIcon1_BalloonTipClicked(object sender, EventArgs e)
         {
-            this.Visible = true;
             this.WindowState = FormWindowState.Normal;
+            this.Visible = true;
         }
 
         private void NotifyIcon1_Click(object sender, EventArgs e)
         {
-            this.Visible = true;
             this.WindowState = FormWindowState.Normal;
+            this.Visible = true;
         }
     }
 }
