@@ -203,7 +203,7 @@ namespace BUSDOWN
                 bool skipDownload = false;
                 while (true)
                 {
-                    this.Label5.Text = "접속 준비중입니다.";
+                    this.Invoke(new MethodInvoker(() => this.Label5.Text = "접속 준비중입니다."));
                     this.SetProcessWorkingSetSize();
                     HttpWebRequest hostrequest;
                     try
@@ -234,7 +234,7 @@ namespace BUSDOWN
                             if (response.StatusCode == HttpStatusCode.ServiceUnavailable)
                             {
                                 response.Close();
-                                Label5.Text = "503에러. 4초 후 재시도합니다.(접속자수가 제한된 경우 이럴수 있음)";
+                                this.Invoke(new MethodInvoker(() => Label5.Text = "503에러. 4초 후 재시도합니다.(접속자수가 제한된 경우 이럴수 있음)"));
                                 System.Threading.Thread.Sleep(1000);
                                 if (BackgroundWorker1.CancellationPending)
                                 {
@@ -244,7 +244,7 @@ namespace BUSDOWN
                                     ProjectData.ClearProjectError();
                                     return;
                                 }
-                                Label5.Text = "503에러. 3초 후 재시도합니다.(접속자수가 제한된 경우 이럴수 있음)";
+                                this.Invoke(new MethodInvoker(() => Label5.Text = "503에러. 3초 후 재시도합니다.(접속자수가 제한된 경우 이럴수 있음)"));
                                 System.Threading.Thread.Sleep(1000);
                                 if (BackgroundWorker1.CancellationPending)
                                 {
@@ -254,7 +254,7 @@ namespace BUSDOWN
                                     ProjectData.ClearProjectError();
                                     return;
                                 }
-                                Label5.Text = "503에러. 2초 후 재시도합니다.(접속자수가 제한된 경우 이럴수 있음)";
+                                this.Invoke(new MethodInvoker(() => Label5.Text = "503에러. 2초 후 재시도합니다.(접속자수가 제한된 경우 이럴수 있음)"));
                                 System.Threading.Thread.Sleep(1000);
                                 if (BackgroundWorker1.CancellationPending)
                                 {
@@ -264,7 +264,7 @@ namespace BUSDOWN
                                     ProjectData.ClearProjectError();
                                     return;
                                 }
-                                Label5.Text = "503에러. 1초 후 재시도합니다.(접속자수가 제한된 경우 이럴수 있음)";
+                                this.Invoke(new MethodInvoker(() => Label5.Text = "503에러. 1초 후 재시도합니다.(접속자수가 제한된 경우 이럴수 있음)"));
                                 System.Threading.Thread.Sleep(1000);
                                 if (BackgroundWorker1.CancellationPending)
                                 {
@@ -451,8 +451,8 @@ namespace BUSDOWN
                         hostfile.Position = resumeposi;
                     }
                     double position = resumeposi;
-                    Label3.Text = "File Size: " + Conversions.ToString(Math.Round(length / 1048576.0, 2)) + " MB";
-                    Label5.Text = "Downloading: " + CheckedListBox1.Items[(int)i].ToString();
+                    this.Invoke(new MethodInvoker(() => Label3.Text = "File Size: " + Conversions.ToString(Math.Round(length / 1048576.0, 2)) + " MB"));
+                    this.Invoke(new MethodInvoker(() => Label5.Text = "Downloading: " + CheckedListBox1.Items[(int)i].ToString()));
                     Stopwatch kStopWatch = new Stopwatch();
 
                     buf = 512L;
