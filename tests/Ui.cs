@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
@@ -25,6 +26,8 @@ namespace BUSDOWN.Tests
 
         private static BlockingCollection<Action> StartThread()
         {
+            // Mono's file dialogs reopen in the folder they last used, which an earlier run's test may have had
+            File.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), ".mono/mwf_config"));
             var work = new BlockingCollection<Action>();
             var thread = new Thread(() => { foreach (var job in work.GetConsumingEnumerable()) job(); }) { IsBackground = true };
             thread.SetApartmentState(ApartmentState.STA);
@@ -43,19 +46,22 @@ namespace BUSDOWN.Tests
                 var form = new mainForm();
                 var timer = new System.Windows.Forms.Timer { Interval = 100 };
                 timer.Tick += (s, e) => Answer(form);
-                form.Shown += (s, e) =>
+                EventHandler start = null;
+                start = (s, e) =>
                 {
+                    form.Shown -= start; // Mono raises Shown again when the window comes back
                     timer.Start();
                     try { scenario(form); }
                     catch (Exception ex) { failure = ex; }
                     timer.Stop();
                     form.Close();
                 };
+                form.Shown += start;
                 Application.Run(form);
                 Application.ThreadException -= fault;
                 done.Set();
             });
-            done.Wait();
+            Assert.True(done.Wait(TimeSpan.FromSeconds(90)), "the window did not close");
             try { Interaction.DeleteSetting("버스다운"); } catch (ArgumentException) { }
             if (failure != null) ExceptionDispatchInfo.Capture(failure).Throw();
         }
@@ -73,14 +79,16 @@ namespace BUSDOWN.Tests
 
         private void Answer(mainForm main)
         {
+            answered.RemoveWhere(box => !box.Visible); // a dialog's window comes back at its next use
             foreach (Form box in Application.OpenForms.Cast<Form>().ToList())
             {
-                if (box == main || !answered.Add(box)) continue;
+                if (box == main || !box.Visible || !answered.Add(box)) continue;
                 var dialog = Field(box, "owner") as CommonDialog;
                 if (dialog == null)
                 {
                     Boxes.Add((string)Field(box, "msgbox_text"));
-                    var result = (MessageBoxButtons)Field(box, "msgbox_buttons") == MessageBoxButtons.OK ? DialogResult.OK : (DialogResult)Answers.Dequeue();
+                    var result = (MessageBoxButtons)Field(box, "msgbox_buttons") == MessageBoxButtons.OK ? DialogResult.OK
+                        : Answers.Count > 0 ? (DialogResult)Answers.Dequeue() : DialogResult.No;
                     box.BeginInvoke((Action)(() => box.DialogResult = result));
                 }
                 else if (dialog is FolderBrowserDialog)
