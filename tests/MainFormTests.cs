@@ -54,7 +54,8 @@ namespace BUSDOWN.Tests
             {
                 Add(form, "http://a/1");
                 form.CheckBox3.Checked = true;
-                form.txtFileName.Focus();
+                form.Activate();
+                Ui.Until(() => Form.ActiveForm == form && form.txtFileName.Focus());
                 form.txtFileName.Text = "http://a/2";
                 SendKeys.SendWait("{ENTER}");
                 Assert.Equal(new object[] { "http://a/1", "http://a/2" }, form.CheckedListBox1.CheckedItems.Cast<object>());
