@@ -554,6 +554,10 @@ namespace BUSDOWN
                         return;
                     }
                 }
+                else
+                {
+                    hostresponse.Close();
+                }
             }
 
             if (BackgroundWorker1.CancellationPending)

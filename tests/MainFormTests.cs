@@ -347,12 +347,17 @@ namespace BUSDOWN.Tests
                     c.Response.SendChunked = true;
                     c.Response.OutputStream.Write(new byte[10], 0, 10);
                 };
+                server.File("/b.bin", Encoding.ASCII.GetBytes("after"));
                 ui.Run(form =>
                 {
                     Add(form, server.Url + "a.bin");
-                    Download(form, 2);
+                    Add(form, server.Url + "a.bin?2");
+                    Add(form, server.Url + "a.bin?3");
+                    Add(form, server.Url + "b.bin");
+                    Download(form, 4);
                 });
-                Assert.Equal(new[] { "차단당한듯", "다운로드 끝" }, ui.Boxes);
+                Assert.Equal(new[] { "차단당한듯", "차단당한듯", "차단당한듯", "다운로드 끝" }, ui.Boxes);
+                Assert.Equal("after", Saved("b.bin"));
             }
         }
 
