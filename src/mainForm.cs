@@ -210,7 +210,7 @@ namespace BUSDOWN
                     {
                         hostrequest = (HttpWebRequest)WebRequest.Create(CheckedListBox1.Items[(int)i].ToString());
                         hostrequest.Headers.Add(HttpRequestHeader.AcceptLanguage, "ko");
-                        hostrequest.Headers.Add(HttpRequestHeader.AcceptEncoding, "gzip,deflate");
+                        hostrequest.Headers.Add(HttpRequestHeader.AcceptEncoding, "identity");
                         if (CheckBox4.Checked)
                         {
                             byte[] bytebuffer = System.Text.Encoding.Default.GetBytes(TextBox2.Text + ":" + TextBox3.Text);

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Reflection;
 using System.Text;
@@ -123,18 +124,30 @@ namespace BUSDOWN.Tests
                 server.File("/a.bin", Encoding.ASCII.GetBytes("first"));
                 server.File("/c.bin", Encoding.ASCII.GetBytes("skipped"));
                 server.File("/get", Encoding.ASCII.GetBytes("second"), "b.bin");
+                server.Pages["/d.bin"] = c =>
+                {
+                    // compresses the answer where the request accepts it
+                    var zipped = new MemoryStream();
+                    using (var gzip = new GZipStream(zipped, CompressionMode.Compress)) gzip.Write(Encoding.ASCII.GetBytes("third"), 0, 5);
+                    var body = (c.Request.Headers["Accept-Encoding"] ?? "").Contains("gzip") ? zipped.ToArray() : Encoding.ASCII.GetBytes("third");
+                    if (body.Length != 5) c.Response.AddHeader("Content-Encoding", "gzip");
+                    c.Response.ContentLength64 = body.Length;
+                    c.Response.OutputStream.Write(body, 0, body.Length);
+                };
                 ui.Run(form =>
                 {
                     Add(form, server.Url + "a.bin");
                     Add(form, server.Url + "c.bin");
                     Add(form, server.Url + "get?id=2");
+                    Add(form, server.Url + "d.bin");
                     form.CheckedListBox1.SetItemChecked(1, false);
                     Download(form);
                 });
                 Assert.Equal(new[] { "다운로드 끝" }, ui.Boxes);
-                Assert.Equal(new[] { "a.bin", "b.bin" }, Directory.GetFiles(dir).Select(Path.GetFileName).OrderBy(n => n));
+                Assert.Equal(new[] { "a.bin", "b.bin", "d.bin" }, Directory.GetFiles(dir).Select(Path.GetFileName).OrderBy(n => n));
                 Assert.Equal("first", Saved("a.bin"));
                 Assert.Equal("second", Saved("b.bin"));
+                Assert.Equal("third", Saved("d.bin"));
                 Assert.DoesNotContain(server.Requests, r => r.RawUrl == "/c.bin");
             }
         }
