@@ -185,6 +185,7 @@ namespace BUSDOWN
 
             int count = 0;
             HttpWebResponse hostresponse = null;
+            bool skipDownload = true;
             Control.CheckForIllegalCrossThreadCalls = false;
             resumeflag = false;
             originallength = 0L;
@@ -200,7 +201,7 @@ namespace BUSDOWN
             { }
             else
             {
-                bool skipDownload = false;
+                skipDownload = false;
                 while (true)
                 {
                     this.Invoke(new MethodInvoker(() => this.Label5.Text = "접속 준비중입니다."));
@@ -540,7 +541,7 @@ namespace BUSDOWN
                     }
                     hostresponse.GetResponseStream().Close();
                     hostfile.Close();
-                    if (new FileInfo(whereToSave).Length < length)
+                    if (new FileInfo(whereToSave).Length < length & !BackgroundWorker1.CancellationPending)
                     {
                         Interaction.MsgBox("연결 끊긴듯", MsgBoxStyle.OkOnly, null);
                         cancelled1 = true;
@@ -572,7 +573,7 @@ namespace BUSDOWN
                     ProjectData.SetProjectError(exc);
                     ProjectData.ClearProjectError();
                 }
-                if (CheckBox1.Checked)
+                if (CheckBox1.Checked & !skipDownload)
                 {
                     File.Delete(whereToSave);
                 }

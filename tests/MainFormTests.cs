@@ -216,9 +216,19 @@ namespace BUSDOWN.Tests
                     form.btnCancel.PerformClick();
                     Ui.Until(() => ui.Boxes.Contains("취소되었습니다.") && !form.BackgroundWorker1.IsBusy);
                     Assert.True(form.btnDownload.Enabled);
+                    Assert.False(File.Exists(Path.Combine(dir, "slow.bin")));
+                    // cancelled while an item is skipped: the file that was there stays
+                    File.WriteAllText(Path.Combine(dir, "f.txt"), "older");
+                    server.File("/f.txt", Encoding.ASCII.GetBytes("new"));
+                    var serve = server.Pages["/f.txt"];
+                    server.Pages["/f.txt"] = c => { form.Invoke((Action)form.btnCancel.PerformClick); serve(c); };
+                    form.Button3.PerformClick();
+                    Add(form, server.Url + "f.txt");
+                    Download(form, 2);
+                    Assert.Equal("older", Saved("f.txt"));
                 });
-                Assert.Equal(new[] { "연결 끊긴듯", "취소되었습니다." }, ui.Boxes);
-                Assert.False(File.Exists(Path.Combine(dir, "slow.bin")));
+                Assert.Equal("취소되었습니다.", ui.Boxes[0]);
+                Assert.Equal("취소되었습니다.", ui.Boxes[2]);
             }
         }
 
