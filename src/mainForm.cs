@@ -89,7 +89,7 @@ namespace BUSDOWN
 
             Label4.Text =
                 "Downloaded " + Conversions.ToString(Math.Round(position / 1024.0)) + " KB of " +
-                 Conversions.ToString(Math.Round(length / 1024.0)) + "KB (" + Conversions.ToString(ProgressBar1.Value) + "%)";
+                 Conversions.ToString(Math.Round(length / 1024.0)) + "KB (" + Conversions.ToString(percent) + "%)";
             ProgressBar1.Value = percent;
             try
             {
@@ -221,7 +221,7 @@ namespace BUSDOWN
 
                         if (resumeflag)
                         {
-                            hostrequest.AddRange((int)resumeposi);
+                            hostrequest.AddRange(resumeposi);
                         }
                         hostresponse = (HttpWebResponse)hostrequest.GetResponse();
                     }
@@ -469,7 +469,16 @@ namespace BUSDOWN
                         int read;
                         while (true)
                         {
-                            read = hostresponse.GetResponseStream().Read(bytes, 0, (int)buf);
+                            try
+                            {
+                                read = hostresponse.GetResponseStream().Read(bytes, 0, (int)buf);
+                            }
+                            catch (Exception exc)
+                            {
+                                ProjectData.SetProjectError(exc);
+                                read = 0;
+                                ProjectData.ClearProjectError();
+                            }
                             position += read;
                             count += 1;
                             hostfile.Write(bytes, 0, read);
@@ -797,6 +806,7 @@ namespace BUSDOWN
                 var why = exc;
                 Interaction.MsgBox(why.Message, MsgBoxStyle.OkOnly, null);
                 ProjectData.ClearProjectError();
+                return;
             }
             FileStream filewrite = new FileStream(savepath, FileMode.Create);
             filewrite.Write(originalgif, 0, originalgif.Length);
@@ -820,7 +830,7 @@ namespace BUSDOWN
             string readpath = OpenFileDialog1.FileName;
             var reader = new StreamReader(readpath, true);
 
-            while (reader.ReadLine().ToString().Contains("adnimbusdownloader") == false)
+            while ((reader.ReadLine() ?? "").Contains("adnimbusdownloader") == false)
             {
                 if (reader.EndOfStream)
                 {
