@@ -447,11 +447,11 @@ namespace BUSDOWN
 
 
                     var hostfile = new FileStream(whereToSave, FileMode.OpenOrCreate);
-                    if (resumeflag)
+                    if (resumeflag & hostresponse.StatusCode == HttpStatusCode.PartialContent)
                     {
                         hostfile.Position = resumeposi;
                     }
-                    double position = resumeposi;
+                    double position = hostfile.Position;
                     this.Invoke(new MethodInvoker(() => Label3.Text = "File Size: " + Conversions.ToString(Math.Round(length / 1048576.0, 2)) + " MB"));
                     this.Invoke(new MethodInvoker(() => Label5.Text = "Downloading: " + CheckedListBox1.Items[(int)i].ToString()));
                     Stopwatch kStopWatch = new Stopwatch();

@@ -169,8 +169,20 @@ namespace BUSDOWN.Tests
                     form.RadioButton2.Checked = true;
                     Download(form);
                     Assert.Equal("0123456789", Saved("f.txt"));
+                    // a server that ignores the range sends the whole file
+                    server.Pages["/g.txt"] = c =>
+                    {
+                        c.Response.ContentLength64 = 10;
+                        c.Response.OutputStream.Write(Encoding.ASCII.GetBytes("0123456789"), 0, 10);
+                    };
+                    File.WriteAllText(Path.Combine(dir, "g.txt"), "01234");
+                    form.RadioButton1.Checked = true;
+                    form.Button3.PerformClick();
+                    Add(form, server.Url + "g.txt");
+                    Download(form);
+                    Assert.Equal("0123456789", Saved("g.txt"));
                 });
-                Assert.Equal(new[] { "다운로드 끝", "다운로드 끝" }, ui.Boxes);
+                Assert.Equal(new[] { "다운로드 끝", "다운로드 끝", "다운로드 끝" }, ui.Boxes);
             }
         }
 
