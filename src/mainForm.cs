@@ -668,6 +668,12 @@ namespace BUSDOWN
             {
                 return;
             }
+            if (e.Error != null)
+            {
+                MessageBox.Show("다음과 같은 에러가 발생했습니다.\r\n\r\n" + e.Error.Message + "\r\n", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                DownloadComplete(true);
+                return;
+            }
             if (last)
             {
                 if (CheckBox2.Checked)

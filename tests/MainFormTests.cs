@@ -365,9 +365,16 @@ namespace BUSDOWN.Tests
                     Assert.Equal(new[] { "/missing" }, server.Requests.Select(r => r.RawUrl));
                     Download(form, 2);
                     Assert.Equal(2, server.Requests.Count);
+                    // a save location that is not there
+                    form.CheckedListBox1.SetItemChecked(0, false);
+                    form.TextBox1.Text = Path.Combine(dir, "missing");
+                    form.btnDownload.PerformClick();
+                    Ui.Until(() => ui.Boxes.Count >= 6 && !form.BackgroundWorker1.IsBusy);
                 });
                 Assert.StartsWith("다음과 같은 에러가 발생했습니다.", ui.Boxes[0]);
                 Assert.Equal("취소되었습니다.", ui.Boxes[1]);
+                Assert.StartsWith("다음과 같은 에러가 발생했습니다.", ui.Boxes[4]);
+                Assert.Equal("취소되었습니다.", ui.Boxes[5]);
                 Assert.False(File.Exists(Path.Combine(dir, "a.bin")));
             }
         }
