@@ -127,10 +127,11 @@ namespace BUSDOWN.Tests
                 server.Pages["/d.bin"] = c =>
                 {
                     // compresses the answer where the request accepts it
+                    var gzip = (c.Request.Headers["Accept-Encoding"] ?? "").Contains("gzip");
                     var zipped = new MemoryStream();
-                    using (var gzip = new GZipStream(zipped, CompressionMode.Compress)) gzip.Write(Encoding.ASCII.GetBytes("third"), 0, 5);
-                    var body = (c.Request.Headers["Accept-Encoding"] ?? "").Contains("gzip") ? zipped.ToArray() : Encoding.ASCII.GetBytes("third");
-                    if (body.Length != 5) c.Response.AddHeader("Content-Encoding", "gzip");
+                    using (var zip = new GZipStream(zipped, CompressionMode.Compress)) zip.Write(Encoding.ASCII.GetBytes("third"), 0, 5);
+                    var body = gzip ? zipped.ToArray() : Encoding.ASCII.GetBytes("third");
+                    if (gzip) c.Response.AddHeader("Content-Encoding", "gzip");
                     c.Response.ContentLength64 = body.Length;
                     c.Response.OutputStream.Write(body, 0, body.Length);
                 };
