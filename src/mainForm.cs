@@ -13,10 +13,10 @@ namespace BUSDOWN
     {
         public delegate void DownloadCompleteSafe(bool cancelled);
         public delegate void ChangeTextsSafe(double position, int percent, double speed);
-        public delegate void filename123(string hahaha);
+        public delegate void GotFileNameSafe(string fileName);
 
         private string whereToSave;
-        private long i;
+        private long itemIndex;
         private int upd;
         private bool last;
         private bool cancelled1;
@@ -96,20 +96,20 @@ namespace BUSDOWN
                 remain = (long)Math.Round(Math.Round((length - position) / 1024.0 / speed));
                 switch (remain)
                 {
-                    case var @case when 0L <= @case && @case <= 60L:
+                    case var seconds when 0L <= seconds && seconds <= 60L:
                         {
                             Label9.Text = Conversion.Str(remain) + "초 남음";
                             break;
                         }
 
-                    case var case1 when 61L <= case1 && case1 <= 3600L:
+                    case var seconds when 61L <= seconds && seconds <= 3600L:
                         {
                             Label9.Text = Conversion.Str(Math.Floor(remain / 60.0)) + "분 "
                             + Conversion.Str(remain - 60.0 * Math.Floor(remain / 60.0)) + "초 남음";
                             break;
                         }
 
-                    case var case2 when case2 > 3600L:
+                    case var seconds when seconds > 3600L:
                         {
                             Label9.Text = Conversion.Str(Math.Floor(remain / 3600.0)) + "시간 "
                                         + Conversion.Str(Math.Floor((remain - 3600.0 * Math.Floor(remain / 3600.0)) / 60.0)) + "분 남음";
@@ -123,9 +123,9 @@ namespace BUSDOWN
                 ProjectData.ClearProjectError();
             }
         }
-        public void gotfilename(string hahaha)
+        public void gotfilename(string fileName)
         {
-            Label6.Text = "Save to: " + hahaha;
+            Label6.Text = "Save to: " + fileName;
         }
         private void btnDownload_Click(object sender, EventArgs e)
         {
@@ -175,7 +175,7 @@ namespace BUSDOWN
             CheckBox2.Enabled = false;
             CheckBox3.Enabled = false;
             CheckBox4.Enabled = false;
-            i = 0;
+            itemIndex = 0;
             last = false;
             cancelled1 = false;
             BackgroundWorker1.RunWorkerAsync();
@@ -191,13 +191,13 @@ namespace BUSDOWN
             originallength = 0L;
             resumeposi = 0L;
 
-            if (i == CheckedListBox1.Items.Count - 1)
+            if (itemIndex == CheckedListBox1.Items.Count - 1)
             {
                 last = true;
             }
 
 
-            if (!CheckedListBox1.GetItemChecked((int)i))
+            if (!CheckedListBox1.GetItemChecked((int)itemIndex))
             { }
             else
             {
@@ -209,14 +209,14 @@ namespace BUSDOWN
                     HttpWebRequest hostrequest;
                     try
                     {
-                        hostrequest = (HttpWebRequest)WebRequest.Create(CheckedListBox1.Items[(int)i].ToString());
+                        hostrequest = (HttpWebRequest)WebRequest.Create(CheckedListBox1.Items[(int)itemIndex].ToString());
                         hostrequest.Headers.Add(HttpRequestHeader.AcceptLanguage, "ko");
                         hostrequest.Headers.Add(HttpRequestHeader.AcceptEncoding, "identity");
                         if (CheckBox4.Checked)
                         {
                             byte[] bytebuffer = System.Text.Encoding.Default.GetBytes(TextBox2.Text + ":" + TextBox3.Text);
-                            string thing = Convert.ToBase64String(bytebuffer);
-                            hostrequest.Headers.Add(HttpRequestHeader.Authorization, "BASIC " + thing);
+                            string credentials = Convert.ToBase64String(bytebuffer);
+                            hostrequest.Headers.Add(HttpRequestHeader.Authorization, "BASIC " + credentials);
                         }
 
                         if (resumeflag)
@@ -301,7 +301,7 @@ namespace BUSDOWN
                     catch (Exception exc)
                     {
                         ProjectData.SetProjectError(exc);
-                        remote_filename = CheckedListBox1.Items[(int)i].ToString().Split('/')[CheckedListBox1.Items[(int)i].ToString().Split('/').Length - 1];
+                        remote_filename = CheckedListBox1.Items[(int)itemIndex].ToString().Split('/')[CheckedListBox1.Items[(int)itemIndex].ToString().Split('/').Length - 1];
                         ProjectData.ClearProjectError();
                     }
                     if (hostresponse.Headers.Get(0).Contains("attachment; filename") & hostrequest.Address.Query.ToLower().Contains("action=plugin&type="))
@@ -415,8 +415,8 @@ namespace BUSDOWN
                                 }
                                 else
                                 {
-                                    MsgBoxResult questiondialogresult3 = Interaction.MsgBox("이미 같거나 큰 크기에 같은이름을 가진 파일이 있습니다.\r\n지우고다시받으려면 Yes, 받지않으려면 No", MsgBoxStyle.YesNo, null);
-                                    if (questiondialogresult3 != MsgBoxResult.Yes)
+                                    MsgBoxResult questiondialogresult = Interaction.MsgBox("이미 같거나 큰 크기에 같은이름을 가진 파일이 있습니다.\r\n지우고다시받으려면 Yes, 받지않으려면 No", MsgBoxStyle.YesNo, null);
+                                    if (questiondialogresult != MsgBoxResult.Yes)
                                     {
                                         skipDownload = true;
                                         break;
@@ -436,7 +436,7 @@ namespace BUSDOWN
 
                 if (!skipDownload)
                 {
-                    this.Invoke(new filename123(gotfilename), whereToSave);
+                    this.Invoke(new GotFileNameSafe(gotfilename), whereToSave);
 
                     double speed = 0.0;
                     int percent = 0;
@@ -453,7 +453,7 @@ namespace BUSDOWN
                     }
                     double position = hostfile.Position;
                     this.Invoke(new MethodInvoker(() => Label3.Text = "File Size: " + Conversions.ToString(Math.Round(length / 1048576.0, 2)) + " MB"));
-                    this.Invoke(new MethodInvoker(() => Label5.Text = "Downloading: " + CheckedListBox1.Items[(int)i].ToString()));
+                    this.Invoke(new MethodInvoker(() => Label5.Text = "Downloading: " + CheckedListBox1.Items[(int)itemIndex].ToString()));
                     Stopwatch kStopWatch = new Stopwatch();
 
                     buf = 512L;
@@ -720,7 +720,7 @@ namespace BUSDOWN
             }
             if (!last)
             {
-                i += 1L;
+                itemIndex += 1L;
                 BackgroundWorker1.RunWorkerAsync();
             }
         }
@@ -762,10 +762,10 @@ namespace BUSDOWN
                 proc = Process.GetCurrentProcess();
                 SetProcessWorkingSetSize(proc.Handle, -1, -1);
             }
-            catch (Exception eee)
+            catch (Exception ex)
             {
-                ProjectData.SetProjectError(eee);
-                var why = eee;
+                ProjectData.SetProjectError(ex);
+                var why = ex;
                 Interaction.MsgBox(why.ToString(), MsgBoxStyle.OkOnly, null);
                 ProjectData.ClearProjectError();
             }
@@ -780,11 +780,11 @@ namespace BUSDOWN
             }
 
             byte[] originalgif;
-            string txt12 = "";
-            txt12 = "adnimbusdownloader\r\n";
+            string listtext = "";
+            listtext = "adnimbusdownloader\r\n";
             for (j = 1L; j <= CheckedListBox1.Items.Count; j += 1L)
             {
-                txt12 = Conversions.ToString(Operators.AddObject(Operators.AddObject(Operators.AddObject(txt12, CheckedListBox1.Items[(int)(j - 1L)]), "\r"), "\n"));
+                listtext = Conversions.ToString(Operators.AddObject(Operators.AddObject(Operators.AddObject(listtext, CheckedListBox1.Items[(int)(j - 1L)]), "\r"), "\n"));
             }
             SaveFileDialog1.Title = "저장할 곳을 정해봅시다.";
             SaveFileDialog1.Filter = "버스다운로더용짤방(*.gif)|*.gif";
@@ -816,7 +816,7 @@ namespace BUSDOWN
             }
             FileStream filewrite = new FileStream(savepath, FileMode.Create);
             filewrite.Write(originalgif, 0, originalgif.Length);
-            byte[] listbytes = System.Text.Encoding.UTF8.GetBytes(txt12);
+            byte[] listbytes = System.Text.Encoding.UTF8.GetBytes(listtext);
             filewrite.Write(listbytes, 0, listbytes.Length);
             filewrite.Close();
             Interaction.MsgBox("저장 되었습니다.", MsgBoxStyle.OkOnly, null);
