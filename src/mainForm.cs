@@ -117,10 +117,8 @@ namespace BUSDOWN
                         }
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                ProjectData.SetProjectError(ex);
-                ProjectData.ClearProjectError();
             }
         }
         public void gotfilename(string fileName)
@@ -227,7 +225,6 @@ namespace BUSDOWN
                     }
                     catch (WebException ex)
                     {
-                        ProjectData.SetProjectError(ex);
                         if (ex.Status == WebExceptionStatus.ProtocolError)
                         {
                             // it has an error response, which we can inspect:
@@ -242,7 +239,6 @@ namespace BUSDOWN
                                     DownloadCompleteSafe d = new DownloadCompleteSafe(DownloadComplete);
                                     this.Invoke(d, true);
                                     cancelled1 = true;
-                                    ProjectData.ClearProjectError();
                                     return;
                                 }
                                 this.Invoke(new MethodInvoker(() => Label5.Text = "503에러. 3초 후 재시도합니다.(접속자수가 제한된 경우 이럴수 있음)"));
@@ -252,7 +248,6 @@ namespace BUSDOWN
                                     DownloadCompleteSafe d = new DownloadCompleteSafe(DownloadComplete);
                                     this.Invoke(d, true);
                                     cancelled1 = true;
-                                    ProjectData.ClearProjectError();
                                     return;
                                 }
                                 this.Invoke(new MethodInvoker(() => Label5.Text = "503에러. 2초 후 재시도합니다.(접속자수가 제한된 경우 이럴수 있음)"));
@@ -262,7 +257,6 @@ namespace BUSDOWN
                                     DownloadCompleteSafe d = new DownloadCompleteSafe(DownloadComplete);
                                     this.Invoke(d, true);
                                     cancelled1 = true;
-                                    ProjectData.ClearProjectError();
                                     return;
                                 }
                                 this.Invoke(new MethodInvoker(() => Label5.Text = "503에러. 1초 후 재시도합니다.(접속자수가 제한된 경우 이럴수 있음)"));
@@ -272,10 +266,8 @@ namespace BUSDOWN
                                     DownloadCompleteSafe d = new DownloadCompleteSafe(DownloadComplete);
                                     this.Invoke(d, true);
                                     cancelled1 = true;
-                                    ProjectData.ClearProjectError();
                                     return;
                                 }
-                                ProjectData.ClearProjectError();
                                 continue;
                             }
                         }
@@ -283,7 +275,6 @@ namespace BUSDOWN
                         DownloadCompleteSafe d2 = new DownloadCompleteSafe(DownloadComplete);
                         this.Invoke(d2, true);
                         cancelled1 = true;
-                        ProjectData.ClearProjectError();
                         return;
                     }
                     length = hostresponse.ContentLength;
@@ -298,11 +289,9 @@ namespace BUSDOWN
                     {
                         remote_filename = hostresponse.Headers.GetValues("Content-disposition").GetValue(0).ToString().Remove(0, 21);
                     }
-                    catch (Exception exc)
+                    catch (Exception)
                     {
-                        ProjectData.SetProjectError(exc);
                         remote_filename = CheckedListBox1.Items[(int)itemIndex].ToString().Split('/')[CheckedListBox1.Items[(int)itemIndex].ToString().Split('/').Length - 1];
-                        ProjectData.ClearProjectError();
                     }
                     if (hostresponse.Headers.Get(0).Contains("attachment; filename") & hostrequest.Address.Query.ToLower().Contains("action=plugin&type="))
                     {
@@ -326,11 +315,9 @@ namespace BUSDOWN
                         {
                             remote_filename = System.Text.Encoding.Default.GetString(System.Text.Encoding.GetEncoding(28591).GetBytes(hostresponse.Headers.GetValues("Content-disposition").GetValue(0).ToString().Remove(0, 21))).Replace("*", "").Replace("\"", "").Replace(";", "");
                         }
-                        catch (Exception exc)
+                        catch (Exception)
                         {
-                            ProjectData.SetProjectError(exc);
                             Interaction.MsgBox("100회 다 다운받았거나 현재 다운이 불가능한 파일입니다.", MsgBoxStyle.OkOnly, null);
-                            ProjectData.ClearProjectError();
                             skipDownload = true;
                             break;
                         }
@@ -473,11 +460,9 @@ namespace BUSDOWN
                             {
                                 read = hostresponse.GetResponseStream().Read(bytes, 0, (int)buf);
                             }
-                            catch (Exception exc)
+                            catch (Exception)
                             {
-                                ProjectData.SetProjectError(exc);
                                 read = 0;
-                                ProjectData.ClearProjectError();
                             }
                             position += read;
                             count += 1;
@@ -577,10 +562,8 @@ namespace BUSDOWN
                 {
                     hostresponse.GetResponseStream().Close();
                 }
-                catch (Exception exc)
+                catch (Exception)
                 {
-                    ProjectData.SetProjectError(exc);
-                    ProjectData.ClearProjectError();
                 }
                 if (CheckBox1.Checked & !skipDownload)
                 {
@@ -764,10 +747,7 @@ namespace BUSDOWN
             }
             catch (Exception ex)
             {
-                ProjectData.SetProjectError(ex);
-                var why = ex;
-                Interaction.MsgBox(why.ToString(), MsgBoxStyle.OkOnly, null);
-                ProjectData.ClearProjectError();
+                Interaction.MsgBox(ex.ToString(), MsgBoxStyle.OkOnly, null);
             }
         }
 
@@ -808,10 +788,7 @@ namespace BUSDOWN
             }
             catch (Exception exc)
             {
-                ProjectData.SetProjectError(exc);
-                var why = exc;
-                Interaction.MsgBox(why.Message, MsgBoxStyle.OkOnly, null);
-                ProjectData.ClearProjectError();
+                Interaction.MsgBox(exc.Message, MsgBoxStyle.OkOnly, null);
                 return;
             }
             FileStream filewrite = new FileStream(savepath, FileMode.Create);
