@@ -93,7 +93,7 @@ namespace BUSDOWN
             ProgressBar1.Value = percent;
             try
             {
-                remain = (long)Math.Round(Math.Round((length - position) / 1024.0 / speed));
+                remain = (long)Math.Round((length - position) / 1024.0 / speed);
                 switch (remain)
                 {
                     case var seconds when 0L <= seconds && seconds <= 60L:
@@ -287,7 +287,7 @@ namespace BUSDOWN
                     string remote_filename;
                     try
                     {
-                        remote_filename = hostresponse.Headers.GetValues("Content-disposition").GetValue(0).ToString().Remove(0, 21);
+                        remote_filename = hostresponse.Headers.GetValues("Content-disposition")[0].Remove(0, 21);
                     }
                     catch (Exception)
                     {
@@ -306,14 +306,14 @@ namespace BUSDOWN
                             skipDownload = true;
                             break;
                         }
-                        remote_filename = System.Text.Encoding.Default.GetString(System.Text.Encoding.GetEncoding(28591).GetBytes(hostresponse.Headers.GetValues("Content-disposition").GetValue(0).ToString().Remove(0, 21))).Replace("*", "").Replace("\"", "").Replace(";", "");
+                        remote_filename = System.Text.Encoding.Default.GetString(System.Text.Encoding.GetEncoding(28591).GetBytes(hostresponse.Headers.GetValues("Content-disposition")[0].Remove(0, 21))).Replace("*", "").Replace("\"", "").Replace(";", "");
 
                     }
                     else if (hostrequest.GetResponse().ResponseUri.AbsoluteUri.ToUpper().Contains("DAUM"))
                     {
                         try
                         {
-                            remote_filename = System.Text.Encoding.Default.GetString(System.Text.Encoding.GetEncoding(28591).GetBytes(hostresponse.Headers.GetValues("Content-disposition").GetValue(0).ToString().Remove(0, 21))).Replace("*", "").Replace("\"", "").Replace(";", "");
+                            remote_filename = System.Text.Encoding.Default.GetString(System.Text.Encoding.GetEncoding(28591).GetBytes(hostresponse.Headers.GetValues("Content-disposition")[0].Remove(0, 21))).Replace("*", "").Replace("\"", "").Replace(";", "");
                         }
                         catch (Exception)
                         {
@@ -331,11 +331,11 @@ namespace BUSDOWN
                             skipDownload = true;
                             break;
                         }
-                        remote_filename = System.Text.Encoding.UTF8.GetString(System.Text.Encoding.GetEncoding(28591).GetBytes(hostresponse.Headers.GetValues("Content-disposition").GetValue(0).ToString().Remove(0, 21))).Replace("*", "").Replace("\"", "").Replace(";", "");
+                        remote_filename = System.Text.Encoding.UTF8.GetString(System.Text.Encoding.GetEncoding(28591).GetBytes(hostresponse.Headers.GetValues("Content-disposition")[0].Remove(0, 21))).Replace("*", "").Replace("\"", "").Replace(";", "");
                     }
                     else if (hostrequest.GetResponse().ContentType.ToUpper().Contains("EUC-KR"))
                     {
-                        remote_filename = System.Text.Encoding.Default.GetString(System.Text.Encoding.GetEncoding(28591).GetBytes(hostresponse.Headers.GetValues("Content-disposition").GetValue(0).ToString().Remove(0, 21)));
+                        remote_filename = System.Text.Encoding.Default.GetString(System.Text.Encoding.GetEncoding(28591).GetBytes(hostresponse.Headers.GetValues("Content-disposition")[0].Remove(0, 21)));
                     }
 
                     if (length == -1L)
@@ -444,7 +444,7 @@ namespace BUSDOWN
                     Stopwatch kStopWatch = new Stopwatch();
 
                     buf = 512L;
-                    var bytes = new byte[(int)(buf - 1L) + 1];
+                    var bytes = new byte[buf];
 
                     while (true)
                     {
@@ -517,20 +517,20 @@ namespace BUSDOWN
                         if (speed < 400.0 & buf != 512L)
                         {
                             buf = 512L;
-                            bytes = new byte[(int)(buf - 1L) + 1];
+                            bytes = new byte[buf];
                         }
                         else if (speed > 600.0 & buf != 1024L)
                         {
                             buf = 1024L;
-                            bytes = new byte[(int)(buf - 1L) + 1];
+                            bytes = new byte[buf];
                         }
                         else if (speed > 2048.0 & buf != 2048L)
                         {
                             buf = 2048L;
-                            bytes = new byte[(int)(buf - 1L) + 1];
+                            bytes = new byte[buf];
                         }
 
-                        percent = (int)Math.Round(Math.Round(position / length * 100.0));
+                        percent = (int)Math.Round(position / length * 100.0);
                         this.Invoke(new ChangeTextsSafe(ChangeTexts), position, percent, speed);
                     }
                     hostresponse.GetResponseStream().Close();
@@ -764,7 +764,7 @@ namespace BUSDOWN
             listtext = "adnimbusdownloader\r\n";
             for (j = 1L; j <= CheckedListBox1.Items.Count; j += 1L)
             {
-                listtext = Conversions.ToString(Operators.AddObject(Operators.AddObject(Operators.AddObject(listtext, CheckedListBox1.Items[(int)(j - 1L)]), "\r"), "\n"));
+                listtext += CheckedListBox1.Items[(int)(j - 1L)] + "\r\n";
             }
             SaveFileDialog1.Title = "저장할 곳을 정해봅시다.";
             SaveFileDialog1.Filter = "버스다운로더용짤방(*.gif)|*.gif";
@@ -830,7 +830,7 @@ namespace BUSDOWN
                     break;
                 }
                 bool foundmatch = false;
-                aLine = reader.ReadLine().ToString();
+                aLine = reader.ReadLine();
                 if (Strings.Trim(aLine) != "")
                 {
                     if (CheckedListBox1.Items.Count > 0)
