@@ -17,7 +17,6 @@ namespace BUSDOWN
 
         private string whereToSave;
         private long itemIndex;
-        private int upd;
         private bool last;
         private bool cancelled1;
         private bool resumeflag;
@@ -195,9 +194,7 @@ namespace BUSDOWN
             }
 
 
-            if (!CheckedListBox1.GetItemChecked((int)itemIndex))
-            { }
-            else
+            if (CheckedListBox1.GetItemChecked((int)itemIndex))
             {
                 skipDownload = false;
                 while (true)
@@ -236,8 +233,7 @@ namespace BUSDOWN
                                 System.Threading.Thread.Sleep(1000);
                                 if (BackgroundWorker1.CancellationPending)
                                 {
-                                    DownloadCompleteSafe d = new DownloadCompleteSafe(DownloadComplete);
-                                    this.Invoke(d, true);
+                                    this.Invoke(new DownloadCompleteSafe(DownloadComplete), true);
                                     cancelled1 = true;
                                     return;
                                 }
@@ -245,8 +241,7 @@ namespace BUSDOWN
                                 System.Threading.Thread.Sleep(1000);
                                 if (BackgroundWorker1.CancellationPending)
                                 {
-                                    DownloadCompleteSafe d = new DownloadCompleteSafe(DownloadComplete);
-                                    this.Invoke(d, true);
+                                    this.Invoke(new DownloadCompleteSafe(DownloadComplete), true);
                                     cancelled1 = true;
                                     return;
                                 }
@@ -254,8 +249,7 @@ namespace BUSDOWN
                                 System.Threading.Thread.Sleep(1000);
                                 if (BackgroundWorker1.CancellationPending)
                                 {
-                                    DownloadCompleteSafe d = new DownloadCompleteSafe(DownloadComplete);
-                                    this.Invoke(d, true);
+                                    this.Invoke(new DownloadCompleteSafe(DownloadComplete), true);
                                     cancelled1 = true;
                                     return;
                                 }
@@ -263,8 +257,7 @@ namespace BUSDOWN
                                 System.Threading.Thread.Sleep(1000);
                                 if (BackgroundWorker1.CancellationPending)
                                 {
-                                    DownloadCompleteSafe d = new DownloadCompleteSafe(DownloadComplete);
-                                    this.Invoke(d, true);
+                                    this.Invoke(new DownloadCompleteSafe(DownloadComplete), true);
                                     cancelled1 = true;
                                     return;
                                 }
@@ -272,8 +265,7 @@ namespace BUSDOWN
                             }
                         }
                         MessageBox.Show("다음과 같은 에러가 발생했습니다.\r\n\r\n" + ex.Message + "\r\n", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        DownloadCompleteSafe d2 = new DownloadCompleteSafe(DownloadComplete);
-                        this.Invoke(d2, true);
+                        this.Invoke(new DownloadCompleteSafe(DownloadComplete), true);
                         cancelled1 = true;
                         return;
                     }
@@ -544,8 +536,7 @@ namespace BUSDOWN
                             File.Delete(whereToSave);
                         }
 
-                        DownloadCompleteSafe d = new DownloadCompleteSafe(DownloadComplete);
-                        this.Invoke(d, true);
+                        this.Invoke(new DownloadCompleteSafe(DownloadComplete), true);
                         return;
                     }
                 }
@@ -569,14 +560,12 @@ namespace BUSDOWN
                 {
                     File.Delete(whereToSave);
                 }
-                DownloadCompleteSafe d = new DownloadCompleteSafe(DownloadComplete);
-                this.Invoke(d, true);
+                this.Invoke(new DownloadCompleteSafe(DownloadComplete), true);
                 return;
             }
 
 
-            DownloadCompleteSafe c = new DownloadCompleteSafe(DownloadComplete);
-            this.Invoke(c, false);
+            this.Invoke(new DownloadCompleteSafe(DownloadComplete), false);
 
         }
 
@@ -603,8 +592,7 @@ namespace BUSDOWN
 
         private void Button1_Click(object sender, System.EventArgs e)
         {
-            DialogResult a = FolderBrowserDialog1.ShowDialog();
-            if (a == DialogResult.OK)
+            if (FolderBrowserDialog1.ShowDialog() == DialogResult.OK)
             {
                 TextBox1.Text = FolderBrowserDialog1.SelectedPath;
             }
@@ -760,8 +748,7 @@ namespace BUSDOWN
             }
 
             byte[] originalgif;
-            string listtext = "";
-            listtext = "adnimbusdownloader\r\n";
+            string listtext = "adnimbusdownloader\r\n";
             for (j = 1L; j <= CheckedListBox1.Items.Count; j += 1L)
             {
                 listtext += CheckedListBox1.Items[(int)(j - 1L)] + "\r\n";
@@ -781,7 +768,6 @@ namespace BUSDOWN
                 return;
             }
             string originalpath = OpenFileDialog1.FileName;
-            originalgif = new byte[524288];
             try
             {
                 originalgif = File.ReadAllBytes(originalpath);
